@@ -16,9 +16,9 @@ public static class Game
     public static void Fly(RATsystem ramAir, RATForNAS water, double dynamicPressure, bool splashed, int partCount, int ticks)
     {
         ramAir.part = new Part { dynamicPressurekPa = dynamicPressure };
-        water.vessel = new Vessel { Splashed = splashed };
+        water.vessel = partCount > 0 ? new Vessel { Splashed = splashed } : null;
         for (int i = 0; i < partCount; i++) water.vessel.parts.Add(new Part());
-        water.part = water.vessel.parts[0];
+        water.part = water.vessel?.parts[0] ?? new Part();
         foreach (var part in new[] { ramAir.part, water.part, water.part }) part.model.Add(new Transform { name = "RotateTransform" });
         PartModule[] modules = { ramAir, water };
         foreach (var module in modules) module.OnStart(PartModule.StartState.Flying);

@@ -17,7 +17,7 @@ public class RATForNAS : PartModule
     void FixedUpdate()
     {
         // Spins only when this part is the whole vessel and it is in water.
-        if (this.vessel.parts.Count == 1 && this.vessel.Splashed)
+        if (this.vessel != null && this.vessel.parts.Count == 1 && this.vessel.Splashed)
         {
             rotateAngle = rotateDPS * TimeWarp.fixedDeltaTime;
             if (!IsForwardRotation)

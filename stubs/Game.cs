@@ -36,7 +36,6 @@ public class Part
 
     public Transform[] FindModelTransforms(string name) => model.FindAll(t => t.name == name).ToArray();
 
-    // A negative demand adds that amount.
     public double RequestResource(string resourceName, double demand)
     {
         resources.TryGetValue(resourceName, out double amount);

@@ -8,6 +8,7 @@ public class RATsystemTests
     [InlineData(100, true, 1, true, 30, 3000, 30)] // charge capped, spin not
     [InlineData(0.002, true, 2, true, 0, 0, 0)] // below minDynPre; water turbine not alone
     [InlineData(2.5, false, 1, true, 2.5, 75, 0)] // water turbine not splashed
+    [InlineData(2.5, true, 0, true, 2.5, 75, 0)] // no vessel
     [InlineData(2.5, true, 1, false, 2.5, -75, -30)]
     public void TurbinesChargeAndSpinInFlight(double dynamicPressure, bool splashed, int partCount, bool forward, double charge, double ramAirTurned, double waterTurned)
     {
